@@ -23,6 +23,7 @@ public class SelectLevel : MonoBehaviour {
 	public static int ClickedLevel;	
 	
 	void Start () {	
+		levelVisitCount++;
 		// On first run only level 1 is unlocked. The value is a count of unlocked levels, not an
 		// index.
 		if(!PlayerPrefs.HasKey("unlockLevels"))
