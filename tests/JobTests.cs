@@ -48,7 +48,7 @@ public class JobTests
 		Assert.Equal(108, r.height, 3);
 		Assert.False(Texture("LevelLock1").enabled);
 		Assert.True(Texture("LevelLock2").enabled);
-		Assert.Equal(0, host.Find("Level10").transform.localScale.x);
+		Assert.Equal(0.5f, Texture("SelectLevelTitle").color.a);
 	}
 
 	[Fact]
