@@ -11,9 +11,14 @@ public class Host
 	public List<GameObject> objects = new List<GameObject>();
 	public string scene;
 
-	public static void Main()
+	/// <summary>Frames are 0.02 s.</summary>
+	public Host()
 	{
 		Time.deltaTime = 0.02f;
+	}
+
+	public static void Main()
+	{
 		Host host = new Host();
 		string line;
 		while ((line = Console.ReadLine()) != null) host.Run(line);

@@ -24,7 +24,6 @@ public class JobTests
 		AudioListener.volume = 1;
 		Screen.width = 1280;
 		Screen.height = 800;
-		Time.deltaTime = 0.02f;
 		Console.SetOut(output);
 	}
 
