@@ -197,6 +197,11 @@ public class JobTests
 		Assert.Equal(10 - 10 * Math.Cos(heading), cam.position.z, 3);
 		Assert.Equal(0.28, cam.position.y, 3);
 		Assert.Equal(0, cam.eulerAngles.y);
+		// The heading builds up from frame to frame until the camera stands behind the turned car.
+		Run("frames 299");
+		Assert.Equal(30, cam.position.x, 2);
+		Assert.Equal(10, cam.position.z, 2);
+		Assert.Equal(0, cam.eulerAngles.y);
 	}
 
 	[Fact]

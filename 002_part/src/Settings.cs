@@ -35,8 +35,10 @@ public class Settings : MonoBehaviour {
 		iTween.ScaleTo(MGBtn.gameObject, iTween.Hash("x", 0f,"y",0f, "time", 1.5f,"easeType", iTween.EaseType.easeInOutElastic));
 		iTween.ScaleTo(SoundOff.gameObject, iTween.Hash("x", 0f,"y",0f, "time", 2.5f,"easeType", iTween.EaseType.easeInOutElastic));			
 		// Only one of SoundBtn and SoundOff is shown at a time. The screen opens showing the
-		// sound-on button.
-		SoundOff.enabled=false;		
+		// button that matches the volume, which stays muted after leaving this scene.
+		Soundbool=AudioListener.volume==0;
+		SoundBtn.enabled=!Soundbool;
+		SoundOff.enabled=Soundbool;		
 	}
 
 	void Update () {

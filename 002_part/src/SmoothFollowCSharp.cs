@@ -20,6 +20,8 @@ public class SmoothFollowCSharp : MonoBehaviour{
 	public float height = 5.0f;
 	public float heightDamping = 2.0f;
 	public float rotationDamping = 3.0f;	
+	// The smoothed heading, kept from frame to frame since this camera's own rotation never changes.
+	private float smoothedRotationAngle;
 		
 	void Start (){
 		if(SelectCar.SelectedCharNo==1)
@@ -42,6 +44,7 @@ public class SmoothFollowCSharp : MonoBehaviour{
 		{			
 			target=Vehicle5;
 		}
+		smoothedRotationAngle=transform.eulerAngles.y;
 		}
 	
 	/// <summary>
@@ -56,11 +59,12 @@ public class SmoothFollowCSharp : MonoBehaviour{
 		//calculate the current rotation angles
 		float wantedRotationAngle = target.eulerAngles.y;
 		float wantedHeight = target.position.y + height;
-		float currentRotationAngle = transform.eulerAngles.y;
+		float currentRotationAngle = smoothedRotationAngle;
 		float currentHeight = transform.position.y;
 
 		//damp the rotation around the y-axis
 		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		smoothedRotationAngle = currentRotationAngle;
 
 		//damp the height
 		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
