@@ -165,9 +165,9 @@ public class SelectLevel : MonoBehaviour {
 	/// <summary>
 	/// Sets the pixel size relative to the 1280x800 layout. The inset origin stays at 0,0.
 	/// </summary>
-	void GuiTextureSizer(GUITexture guitextureName,float textureWidth,float textureHeight)
+	void GuiTextureSizer(GUITexture texture,float textureWidth,float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0,0f,Screen.width * ( textureWidth/ buildTexPageWidth), Screen.height*(textureHeight/buildTexPageHeight)) ;
+		texture.pixelInset = new Rect(0,0f,Screen.width * ( textureWidth/ buildTexPageWidth), Screen.height*(textureHeight/buildTexPageHeight)) ;
 	}
 	
 	/// <summary>

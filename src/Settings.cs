@@ -118,8 +118,8 @@ public class Settings : MonoBehaviour {
 	/// <summary>
 	/// Same scaling as SelectLevel: for example, 272x92 on 1920x1080 becomes 408x124.2.
 	/// </summary>
-	void GuiTextureSizer(GUITexture guitextureName,float textureWidth,float textureHeight)
+	void GuiTextureSizer(GUITexture texture,float textureWidth,float textureHeight)
 	{
-		guitextureName.pixelInset = new Rect(0,0f,Screen.width * ( textureWidth/ buildTexPageWidth), Screen.height*(textureHeight/buildTexPageHeight)) ;
+		texture.pixelInset = new Rect(0,0f,Screen.width * ( textureWidth/ buildTexPageWidth), Screen.height*(textureHeight/buildTexPageHeight)) ;
 	}	
 }
