@@ -7,14 +7,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job of JOBS.md through the example's host, as a player would run it, then the rules it rests on.
+/// The game's screens and cameras through the example's host, as a player would use them, then the rules they rest on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
 	Host host = new Host();
 	StringWriter output = new StringWriter();
 
-	public JobTests()
+	public GameTests()
 	{
 		PlayerPrefs.DeleteAll();
 		SelectLevel.levelVisitCount = 0;
